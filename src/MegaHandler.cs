@@ -94,7 +94,7 @@ namespace MegamanGB
 			ROM = Trial.ROM;
 			FilePath = Path;
 			ReadTables();
-			string NamesPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "objects.txt";
+			string NamesPath = System.IO.Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "objects.txt");
 			ObjectNames = File.Exists(NamesPath) ? File.ReadAllLines(NamesPath) : new string[0];
 			CurrentLevelNo = 0;
 			CurrentSegmentNo = 0;

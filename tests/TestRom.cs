@@ -1,7 +1,7 @@
 using System.IO;
 using System.Text;
 
-namespace MegamanGB.Tests
+namespace LevelEditor.Tests
 {
 	/// <summary>
 	/// Builds a small ROM in the layout that README.md describes. Level 0 has two segments, the

@@ -7,9 +7,11 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
+using MegamanGB;
+
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace MegamanGB.Tests
+namespace LevelEditor.Tests
 {
 	/// <summary>
 	/// Drives the editor as a user would: every test body runs on one UI thread, controls are
