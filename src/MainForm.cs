@@ -971,6 +971,8 @@ namespace MegamanGB
 		{
 			Form NewForm = new OtherEditorForm();
 			NewForm.ShowDialog();
+			// Applied properties can be saved
+			EnableDisableMenuEntries();
 		}
 		private void tSMode_Click(object sender, EventArgs e)
 		{

@@ -802,15 +802,16 @@ namespace MegamanGB
 		private void lstObjects_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			this.CheckObjChanges();
-			this.ObjectIndex = this.lstObjects.SelectedIndex;
-			this.nudSpriteCount.Value = (decimal)this.Mega.ObjectProps[this.lstObjects.SelectedIndex].SpriteCount;
-			this.nudXOffset.Value = (decimal)this.Mega.ObjectProps[this.lstObjects.SelectedIndex].XFromCenter;
-			this.nudYOffset.Value = (decimal)this.Mega.ObjectProps[this.lstObjects.SelectedIndex].YFromCenter;
-			this.nudHealth.Value = (decimal)this.Mega.ObjectProps[this.lstObjects.SelectedIndex].Health;
-			this.nudDamageDone.Value = (decimal)this.Mega.ObjectProps[this.lstObjects.SelectedIndex].DamageDone;
-			this.nudFlags.Value = (decimal)this.Mega.ObjectProps[this.lstObjects.SelectedIndex].Flags;
-			this.nudColorCycle.Value = (decimal)this.Mega.ObjectProps[this.lstObjects.SelectedIndex].ColorCycling;
-			this.nudUnknown.Value = (decimal)this.Mega.ObjectProps[this.lstObjects.SelectedIndex].Padding;
+			// Line n lists type n + 1, since type 00 is not listed
+			this.ObjectIndex = this.lstObjects.SelectedIndex + 1;
+			this.nudSpriteCount.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].SpriteCount;
+			this.nudXOffset.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].XFromCenter;
+			this.nudYOffset.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].YFromCenter;
+			this.nudHealth.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].Health;
+			this.nudDamageDone.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].DamageDone;
+			this.nudFlags.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].Flags;
+			this.nudColorCycle.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].ColorCycling;
+			this.nudUnknown.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].Padding;
 			this.ObjectChanged = false;
 			this.btnApply.Enabled = false;
 		}

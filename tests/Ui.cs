@@ -171,19 +171,20 @@ namespace LevelEditor.Tests
 					{
 						Seen.Add(Window);
 						Captions.Add(Window.Text);
-						try
+						Action<Form> Reply = Captions.Count <= Answers.Length ? Answers[Captions.Count - 1] : Unexpected => { throw new InvalidOperationException("unexpected window " + Unexpected.Text); };
+						// Answered outside the tick, so the timer goes on ticking for the windows it opens
+						Window.BeginInvoke((Action)(() =>
 						{
-							if (Captions.Count > Answers.Length)
+							try
 							{
-								Window.Close();
-								throw new InvalidOperationException("unexpected window " + Window.Text);
+								Reply(Window);
 							}
-							Answers[Captions.Count - 1](Window);
-						}
-						catch (Exception Ex)
-						{
-							Failure = Failure ?? Ex;
-						}
+							catch (Exception Ex)
+							{
+								Failure = Failure ?? Ex;
+								Window.Close();
+							}
+						}));
 						return;
 					}
 				}
