@@ -276,7 +276,8 @@ namespace MegamanGB
 			MapData = new byte[MapWidth * MapHeight];
 			Array.Copy(ROM, MapOffset, MapData, 0, MapData.Length);
 			ObjectData.Clear();
-			for (Offset = ObjectOffset = MapOffset + MapData.Length; ROM[Offset] != 0; )
+			Offset = ObjectOffset = MapOffset + MapData.Length;
+			while (ROM[Offset] != 0)
 			{
 				ObjectData.Add(ReadRecord<MegaObjectData>(ref Offset));
 			}
