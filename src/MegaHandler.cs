@@ -43,17 +43,17 @@ namespace MegamanGB
 		public List<MegaBaseData> BaseData = new List<MegaBaseData>();
 		public List<MegaRoomData> RoomData = new List<MegaRoomData>();
 		public List<MegaObjectData> ObjectData = new List<MegaObjectData>();
-		public List<MegaTilesetHeader> Tilesets = new List<MegaTilesetHeader>();
 		public List<MegaObjectProperties> ObjectProps = new List<MegaObjectProperties>();
 		public List<MegaWeaponProperties> WeaponProps = new List<MegaWeaponProperties>();
 		public byte[] MapData = new byte[0];
-		public byte[] BlockData = new byte[0];
 		public byte[] ColData = new byte[0];
 		public string[] ObjectNames = new string[0];
 		public Bitmap MapImage;
 		public Bitmap BlockImage;
 
 		private byte[] ROM;
+		private List<MegaTilesetHeader> Tilesets = new List<MegaTilesetHeader>();
+		private byte[] BlockData = new byte[0];
 		private byte[] VRAM = new byte[0x1800];
 		private int Bank;
 		// File offsets of the current room's block numbers and objects
