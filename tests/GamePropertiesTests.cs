@@ -10,12 +10,12 @@ namespace LevelEditor.Tests
 	{
 		private readonly string Rom = TestRom.Write(TestRom.Build());
 
-		private static decimal Value(Form Dialog, string Box, decimal NewValue = -1000)
+		private static decimal Value(Form Dialog, string Box, decimal? NewValue = null)
 		{
 			NumericUpDown Number = Ui.Get<NumericUpDown>(Dialog, Box);
-			if (NewValue != -1000)
+			if (NewValue.HasValue)
 			{
-				Number.Value = NewValue;
+				Number.Value = NewValue.Value;
 			}
 			return Number.Value;
 		}

@@ -46,7 +46,7 @@ namespace LevelEditor.Tests
 				Assert.True(Ui.Enabled("tsbGameProps"));
 			});
 		}
-	
+
 		[Theory]
 		[InlineData("short")]
 		[InlineData("pointer past the end")]
@@ -291,10 +291,10 @@ namespace LevelEditor.Tests
 				Assert.Equal(8, Tree.Nodes[1].Nodes.Count);
 
 				Assert.Equal(new[] { "About" }, Ui.Answer(() => Ui.Click("aboutToolStripMenuItem"), Ui.Press("OK")));
-				// Without a program that opens text files, Help says that it can't
+				// Under Mono, Process.Start can't open readme.txt, so Help says that it can't
 				Assert.True(File.Exists(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "readme.txt")));
 				Assert.Equal(new[] { "Error" }, Ui.Answer(() => Ui.Click("helpToolStripMenuItem1"), Ui.Press("OK")));
 			});
 		}
-}
+	}
 }
