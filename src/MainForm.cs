@@ -88,7 +88,14 @@ namespace MegamanGB
 				// back to its formatting culture.
 				System.Threading.Thread.CurrentThread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentCulture;
 			}
+			// InitializeComponent makes new controls, so the removed ones are disposed.
+			Control[] Removed = new Control[this.Controls.Count];
+			this.Controls.CopyTo(Removed, 0);
 			this.Controls.Clear();
+			foreach (Control Old in Removed)
+			{
+				Old.Dispose();
+			}
 			this.Size = Sz;
 			this.Location = ProgLoc;
 			// This method exists for such cases where Form() initialization screws up localization.
@@ -248,9 +255,7 @@ namespace MegamanGB
 		private void openROMToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			openFileDialog1.Filter = GetLocalizedString("FileFilter");
-			openFileDialog1.ShowDialog();
-
-			if (openFileDialog1.CheckFileExists)
+			if (openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
 				// Nothing loads when FileName is empty. The form is prepared only when LoadROM
 				// reports success.
@@ -458,7 +463,7 @@ namespace MegamanGB
 		{
 			Graphics LevelGfx;
 
-			if (X < Mega.MapWidth * (16 * ZoomFactor) && Y < Mega.MapHeight * (16 * ZoomFactor))
+			if (X >= 0 && Y >= 0 && X < Mega.MapWidth * (16 * ZoomFactor) && Y < Mega.MapHeight * (16 * ZoomFactor))
 			{
 				int XVal = X / (16 * ZoomFactor) * 16 * ZoomFactor;
 				int YVal = Y / (16 * ZoomFactor) * 16 * ZoomFactor;
@@ -475,6 +480,7 @@ namespace MegamanGB
 				}
 				LevelGfx = Graphics.FromImage(picLevel.Image);
 				LevelGfx.DrawImage(picSelectedBlock.Image, XVal, YVal, 16 * ZoomFactor, 16 * ZoomFactor); // Update level gfx...
+				LevelGfx.Dispose();
 				picLevel.Invalidate(); // ...and display
 			}
 		}
@@ -484,7 +490,7 @@ namespace MegamanGB
 			{
 				return;
 			}
-			if (X < Mega.MapWidth * (16 * ZoomFactor) && Y < Mega.MapHeight * (16 * ZoomFactor))
+			if (X >= 0 && Y >= 0 && X < Mega.MapWidth * (16 * ZoomFactor) && Y < Mega.MapHeight * (16 * ZoomFactor))
 			{
 				// Object positions are stored in block units, not pixels.
 				int XVal = X / (16 * ZoomFactor);
@@ -526,6 +532,7 @@ namespace MegamanGB
 			Rectangle SourceRect = GetBlockRect(BlockIDSelected);
 			Graphics SBGfx = Graphics.FromImage(picSelectedBlock.Image);
 			SBGfx.DrawImage(picBlocks.Image, 0, 0, SourceRect, GraphicsUnit.Pixel);
+			SBGfx.Dispose();
 			picSelectedBlock.Invalidate();
 			picBlocks.Invalidate();
 		}
@@ -534,7 +541,7 @@ namespace MegamanGB
 		/// </summary>
 		private void UpdatePosition(int X, int Y)
 		{
-			if (X < Mega.MapWidth * (16 * ZoomFactor) && Y < Mega.MapHeight * (16 * ZoomFactor))
+			if (X >= 0 && Y >= 0 && X < Mega.MapWidth * (16 * ZoomFactor) && Y < Mega.MapHeight * (16 * ZoomFactor))
 			{
 				BlockXHover = X / (16 * ZoomFactor);
 				BlockYHover = Y / (16 * ZoomFactor);
@@ -615,7 +622,7 @@ namespace MegamanGB
 						DoMapEdit(e.X, e.Y);
 						EnableDisableMenuEntries();
 					}
-					else if (e.Button == MouseButtons.Right)
+					else if (e.Button == MouseButtons.Right && e.X < Mega.MapWidth * (16 * ZoomFactor) && e.Y < Mega.MapHeight * (16 * ZoomFactor))
 					{
 						DoSelectBlock(e.X, e.Y, -1);
 					}
@@ -683,7 +690,9 @@ namespace MegamanGB
 		{
 			if (Mega.CurrentRoomNo == 0)
 			{
-				Gfx.DrawLine(new Pen(Color.FromArgb(128, 64, 196, 255), 4), Mega.BaseData[Mega.CurrentSegmentNo].InitialXPos * ZoomFactor, 0, Mega.BaseData[Mega.CurrentSegmentNo].InitialXPos * ZoomFactor, Mega.MapHeight * 16 * ZoomFactor);
+				Pen SpawnPen = new Pen(Color.FromArgb(128, 64, 196, 255), 4);
+				Gfx.DrawLine(SpawnPen, Mega.BaseData[Mega.CurrentSegmentNo].InitialXPos * ZoomFactor, 0, Mega.BaseData[Mega.CurrentSegmentNo].InitialXPos * ZoomFactor, Mega.MapHeight * 16 * ZoomFactor);
+				SpawnPen.Dispose();
 			}
 		}
 		private void PaintExit(Graphics Gfx)
@@ -758,6 +767,7 @@ namespace MegamanGB
 				TargetColor = Color.FromArgb(128, 255, 255, 255);
 				TargetBrush = new SolidBrush(TargetColor);
 				Gfx.FillRectangle(TargetBrush, 0, 0, MW * ZoomFactor, MH * ZoomFactor);
+				TargetBrush.Dispose();
 			}
 
 			for (int h = 0; h < Mega.ObjectData.Count; h++)
@@ -785,6 +795,7 @@ namespace MegamanGB
 							TargetColor = Color.FromArgb(255, 255, 0, 0);
 						TargetPen = new Pen(TargetColor, 2);
 						Gfx.DrawRectangle(TargetPen, j * ZoomFactor, k * ZoomFactor, 16 * ZoomFactor - 1, 16 * ZoomFactor - 1);
+						TargetPen.Dispose();
 					}
 				}
 			}
@@ -827,6 +838,7 @@ namespace MegamanGB
 					}
 					ColBrush = new SolidBrush(ColColor);
 					LevelGfx.FillRectangle(ColBrush, ii * 16 * ZoomFactor, i * 16 * ZoomFactor, 16 * ZoomFactor, 16 * ZoomFactor);
+					ColBrush.Dispose();
 				}
 			}
 			for (int i = 0; i < Mega.BlockCount; i++)
@@ -856,21 +868,21 @@ namespace MegamanGB
 				int BlkY = i / 2 * 16 * ZoomFactor;
 				ColBrush = new SolidBrush(ColColor);
 				BlocksGfx.FillRectangle(ColBrush, BlkX, BlkY, 16 * ZoomFactor, 16 * ZoomFactor);
+				ColBrush.Dispose();
 			}
-			ColBrush.Dispose();
 			LevelGfx.Dispose();
 			BlocksGfx.Dispose();
 		}
 		private void picBlocks_MouseMove(object sender, MouseEventArgs e)
 		{
-			if (Mega.Ready && EditMode == 0)
+			if (Mega.Ready && EditMode == 0 && e.X < 32 * ZoomFactor)
 			{
 				tSCoords.Text = GetLocalizedString("Hover") + " " + GetBlockNo(e.X, e.Y, 32 * ZoomFactor).ToString("X2");
 			}
 		}
 		private void picBlocks_MouseDown(object sender, MouseEventArgs e)
 		{
-			if (Mega.Ready && EditMode == 0)
+			if (Mega.Ready && EditMode == 0 && e.X < 32 * ZoomFactor)
 			{
 				int Blk = GetBlockNo(e.X, e.Y, 32 * ZoomFactor);
 				// Clicks below the last palette entry select the last block.
@@ -893,6 +905,7 @@ namespace MegamanGB
 				// The frame is drawn on the paint surface, not into the image, so repeated paints
 				// do not pile up.
 				e.Graphics.DrawRectangle(Pens.Red, SourceRect.X, SourceRect.Y, SourceRect.Width - 1, SourceRect.Height - 1);
+				SBGfx.Dispose();
 
 				picSelectedBlock.Invalidate();
 			}

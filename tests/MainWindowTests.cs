@@ -162,10 +162,25 @@ namespace LevelEditor.Tests
 				Bitmap Map = (Bitmap)Ui.Get<PictureBoxCtrl.PictureBox>(MF, "picLevel").Image;
 				Assert.Equal(Color.FromArgb(0, 0, 0).ToArgb(), Map.GetPixel(70, 40).ToArgb());
 
-				// A right click on the map picks the block under it; a click below the palette the last
+				// Dragging past the left or top edge paints nothing and keeps the coordinates shown
+				Ui.Mouse("picLevel", "MouseMove", MouseButtons.Left, -40, 40);
+				Ui.Mouse("picLevel", "MouseMove", MouseButtons.Left, 5, -40);
+				Assert.Equal("X: 3, Y: 1", Ui.Text("tSCoords"));
+				Assert.Equal(new byte[] { 2, 0 }, new[] { MF.Mega.MapData[0], MF.Mega.MapData[11] });
+
+				// Cancelling File > Open keeps the open ROM and its edits
+				Assert.Equal(new[] { "Open" }, Ui.Answer(() => Ui.Click("openROMToolStripMenuItem"), Ui.Press("Cancel")));
+				Assert.Equal(1, MF.Mega.MapData[14]);
+				Assert.True(Ui.Enabled("saveROMToolStripMenuItem"));
+
+				// A right click on the map picks the block under it, one below the map nothing; a
+				// click right of the palette picks nothing, one below it the last
 				Ui.Mouse("picLevel", "MouseDown", MouseButtons.Right, 10, 40);
 				Assert.Equal("0x02", Ui.Get<Label>(MF, "lblSelectedBlock").Text);
+				Ui.Mouse("picLevel", "MouseDown", MouseButtons.Right, 100, 9 * 32 + 10);
 				Ui.Mouse("picBlocks", "MouseDown", MouseButtons.Left, 10, 10);
+				Ui.Mouse("picBlocks", "MouseDown", MouseButtons.Left, 70, 10);
+				Assert.Equal("0x00", Ui.Get<Label>(MF, "lblSelectedBlock").Text);
 				Ui.Mouse("picBlocks", "MouseDown", MouseButtons.Left, 10, 300);
 				Assert.Equal("0x02", Ui.Get<Label>(MF, "lblSelectedBlock").Text);
 			});
@@ -187,6 +202,9 @@ namespace LevelEditor.Tests
 				Ui.Mouse("picLevel", "MouseMove", MouseButtons.Left, 7 * 32 + 3, 2 * 32 + 3);
 				Assert.Equal(new byte[] { 7, 2 }, new[] { MF.Mega.ObjectData[1].X, MF.Mega.ObjectData[1].Y });
 				Assert.Equal("X: 7, Y: 2", Ui.Get<Label>(MF, "lblObjectInfo").Text);
+				// Dragging past the left edge leaves the object where it was
+				Ui.Mouse("picLevel", "MouseMove", MouseButtons.Left, -40, 2 * 32 + 3);
+				Assert.Equal(new byte[] { 7, 2 }, new[] { MF.Mega.ObjectData[1].X, MF.Mega.ObjectData[1].Y });
 				Ui.Get<NumericUpDown>(MF, "nudObjectType").Value = 0x21;
 				Ui.Get<NumericUpDown>(MF, "nudObjectVar").Value = 9;
 				Assert.Equal(new byte[] { 0x21, 9 }, new[] { MF.Mega.ObjectData[1].Type, MF.Mega.ObjectData[1].Var });
