@@ -242,7 +242,7 @@ namespace MegamanGB
 				0
 			};
 			num2.Value = new decimal(bits2);
-			this.nudUnknown.ValueChanged += new System.EventHandler(nudUnknown3_ValueChanged);
+			this.nudUnknown.ValueChanged += new System.EventHandler(nudUnknown_ValueChanged);
 			resources.ApplyResources(this.lblUnknown, "lblUnknown");
 			this.lblUnknown.Name = "lblUnknown";
 			resources.ApplyResources(this.nudColorCycle, "nudColorCycle");
@@ -288,7 +288,7 @@ namespace MegamanGB
 				0
 			};
 			num6.Value = new decimal(bits6);
-			this.nudFlags.ValueChanged += new System.EventHandler(nudUnknown2_ValueChanged);
+			this.nudFlags.ValueChanged += new System.EventHandler(nudFlags_ValueChanged);
 			resources.ApplyResources(this.lblFlags, "lblFlags");
 			this.lblFlags.Name = "lblFlags";
 			resources.ApplyResources(this.nudDamageDone, "nudDamageDone");
@@ -311,7 +311,7 @@ namespace MegamanGB
 				0
 			};
 			num8.Value = new decimal(bits8);
-			this.nudDamageDone.ValueChanged += new System.EventHandler(nudUnknown1_ValueChanged);
+			this.nudDamageDone.ValueChanged += new System.EventHandler(nudDamageDone_ValueChanged);
 			resources.ApplyResources(this.lblDamageDone, "lblDamageDone");
 			this.lblDamageDone.Name = "lblDamageDone";
 			resources.ApplyResources(this.nudHealth, "nudHealth");
@@ -572,7 +572,7 @@ namespace MegamanGB
 				0
 			};
 			num28.Value = new decimal(bits28);
-			this.nudUnknown3.ValueChanged += new System.EventHandler(nudUnknown3_ValueChanged_1);
+			this.nudUnknown3.ValueChanged += new System.EventHandler(nudUnknown3_ValueChanged);
 			resources.ApplyResources(this.lblUnknown3, "lblUnknown3");
 			this.lblUnknown3.Name = "lblUnknown3";
 			resources.ApplyResources(this.nudUnknown2, "nudUnknown2");
@@ -596,7 +596,7 @@ namespace MegamanGB
 				0
 			};
 			num30.Value = new decimal(bits30);
-			this.nudUnknown2.ValueChanged += new System.EventHandler(nudUnknown2_ValueChanged_1);
+			this.nudUnknown2.ValueChanged += new System.EventHandler(nudUnknown2_ValueChanged);
 			resources.ApplyResources(this.lblUnknown2, "lblUnknown2");
 			this.lblUnknown2.Name = "lblUnknown2";
 			resources.ApplyResources(this.nudStrength, "nudStrength");
@@ -688,7 +688,7 @@ namespace MegamanGB
 				0
 			};
 			num38.Value = new decimal(bits38);
-			this.nudUnknown1.ValueChanged += new System.EventHandler(nudUnknown1_ValueChanged_1);
+			this.nudUnknown1.ValueChanged += new System.EventHandler(nudUnknown1_ValueChanged);
 			resources.ApplyResources(this.lblUnknown1, "lblUnknown1");
 			this.lblUnknown1.Name = "lblUnknown1";
 			resources.ApplyResources(this.lstWeapons, "lstWeapons");
@@ -840,13 +840,13 @@ namespace MegamanGB
 			this.btnApply.Enabled = true;
 		}
 
-		private void nudUnknown1_ValueChanged(object sender, EventArgs e)
+		private void nudDamageDone_ValueChanged(object sender, EventArgs e)
 		{
 			this.ObjectChanged = true;
 			this.btnApply.Enabled = true;
 		}
 
-		private void nudUnknown2_ValueChanged(object sender, EventArgs e)
+		private void nudFlags_ValueChanged(object sender, EventArgs e)
 		{
 			this.ObjectChanged = true;
 			this.btnApply.Enabled = true;
@@ -858,7 +858,7 @@ namespace MegamanGB
 			this.btnApply.Enabled = true;
 		}
 
-		private void nudUnknown3_ValueChanged(object sender, EventArgs e)
+		private void nudUnknown_ValueChanged(object sender, EventArgs e)
 		{
 			this.ObjectChanged = true;
 			this.btnApply.Enabled = true;
@@ -921,7 +921,7 @@ namespace MegamanGB
 			this.Mega.ROMChanged = true;
 		}
 
-		private void nudUnknown1_ValueChanged_1(object sender, EventArgs e)
+		private void nudUnknown1_ValueChanged(object sender, EventArgs e)
 		{
 			this.WeaponChanged = true;
 			this.btnApply.Enabled = true;
@@ -945,13 +945,13 @@ namespace MegamanGB
 			this.btnApply.Enabled = true;
 		}
 
-		private void nudUnknown2_ValueChanged_1(object sender, EventArgs e)
+		private void nudUnknown2_ValueChanged(object sender, EventArgs e)
 		{
 			this.WeaponChanged = true;
 			this.btnApply.Enabled = true;
 		}
 
-		private void nudUnknown3_ValueChanged_1(object sender, EventArgs e)
+		private void nudUnknown3_ValueChanged(object sender, EventArgs e)
 		{
 			this.WeaponChanged = true;
 			this.btnApply.Enabled = true;
