@@ -131,7 +131,7 @@ namespace MegamanGB
 		{
 			// x.y.z
 			// where x is major version, y is minor version, z is bugfix version
-			return " v" + ((Version >> 8)).ToString() + "." + (((Version & 0x00F0) >> 4)).ToString() + "." + ((Version & 0x000F)).ToString();
+			return " v" + (Version >> 8).ToString() + "." + ((Version & 0x00F0) >> 4).ToString() + "." + (Version & 0x000F).ToString();
 		}
 		private void MainForm_Load(object sender, EventArgs e)
 		{
@@ -471,9 +471,9 @@ namespace MegamanGB
 				byte BlkVal = (byte)(BlockIDSelected & 0xFF);
 				// The change flags are set only when the block really differs. The preview is
 				// painted either way.
-				if (Mega.MapData[GetBlockNo(X, Y, Mega.MapWidth * 16 * ZoomFactor)] != (BlkVal))
+				if (Mega.MapData[GetBlockNo(X, Y, Mega.MapWidth * 16 * ZoomFactor)] != BlkVal)
 				{
-					Mega.MapData[GetBlockNo(X, Y, Mega.MapWidth * 16 * ZoomFactor)] = (BlkVal);
+					Mega.MapData[GetBlockNo(X, Y, Mega.MapWidth * 16 * ZoomFactor)] = BlkVal;
 					// Migrate new block info into level data, if altered
 					Mega.Changed = true;
 					Mega.ROMChanged = true;
@@ -656,8 +656,8 @@ namespace MegamanGB
 			nudObjectNumber.Value = ObjectNoSelected;
 			lblObjectInfo.Text = "X: " + Mega.ObjectData[ObjectNoSelected].X + ", Y: " + Mega.ObjectData[ObjectNoSelected].Y;
 			lblObjectInfo.ForeColor = System.Drawing.SystemColors.ControlText;
-			nudObjectType.Value = (int)Mega.ObjectData[ObjectNoSelected].Type;
-			nudObjectVar.Value = (int)Mega.ObjectData[ObjectNoSelected].Var;
+			nudObjectType.Value = Mega.ObjectData[ObjectNoSelected].Type;
+			nudObjectVar.Value = Mega.ObjectData[ObjectNoSelected].Var;
 			// Both coordinates must lie past the last column and row. With MapWidth 10, X*16 > 144
 			// needs X of 10 or more.
 			if (Mega.ObjectData[ObjectNoSelected].X * 16 > Mega.MapWidth * 16 - 16 && Mega.ObjectData[ObjectNoSelected].Y * 16 > Mega.MapHeight * 16 - 16)

@@ -804,14 +804,14 @@ namespace MegamanGB
 			this.CheckObjChanges();
 			// Line n lists type n + 1, since type 00 is not listed
 			this.ObjectIndex = this.lstObjects.SelectedIndex + 1;
-			this.nudSpriteCount.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].SpriteCount;
-			this.nudXOffset.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].XFromCenter;
-			this.nudYOffset.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].YFromCenter;
-			this.nudHealth.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].Health;
-			this.nudDamageDone.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].DamageDone;
-			this.nudFlags.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].Flags;
-			this.nudColorCycle.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].ColorCycling;
-			this.nudUnknown.Value = (decimal)this.Mega.ObjectProps[this.ObjectIndex].Padding;
+			this.nudSpriteCount.Value = this.Mega.ObjectProps[this.ObjectIndex].SpriteCount;
+			this.nudXOffset.Value = this.Mega.ObjectProps[this.ObjectIndex].XFromCenter;
+			this.nudYOffset.Value = this.Mega.ObjectProps[this.ObjectIndex].YFromCenter;
+			this.nudHealth.Value = this.Mega.ObjectProps[this.ObjectIndex].Health;
+			this.nudDamageDone.Value = this.Mega.ObjectProps[this.ObjectIndex].DamageDone;
+			this.nudFlags.Value = this.Mega.ObjectProps[this.ObjectIndex].Flags;
+			this.nudColorCycle.Value = this.Mega.ObjectProps[this.ObjectIndex].ColorCycling;
+			this.nudUnknown.Value = this.Mega.ObjectProps[this.ObjectIndex].Padding;
 			this.ObjectChanged = false;
 			this.btnApply.Enabled = false;
 		}
@@ -891,16 +891,16 @@ namespace MegamanGB
 		{
 			this.CheckWeapChanges();
 			this.WeaponIndex = this.lstWeapons.SelectedIndex;
-			this.nudUnknown1.Value = (decimal)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Unknown1;
-			this.nudMaxShots.Value = (decimal)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].MaxShots;
-			this.nudFlags1.Value = (decimal)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Flags1;
-			this.nudStrength.Value = (decimal)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Strength;
-			this.nudUnknown2.Value = (decimal)(ushort)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Unknown2;
-			this.nudUnknown3.Value = (decimal)(ushort)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Unknown3;
-			this.nudUnknown4.Value = (decimal)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Unknown4;
-			this.nudFlags2.Value = (decimal)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Flags2;
-			this.nudUnknownPtr1.Value = (decimal)(ushort)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].UnknownPtr1;
-			this.nudUnknownPtr2.Value = (decimal)(ushort)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].UnknownPtr2;
+			this.nudUnknown1.Value = this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Unknown1;
+			this.nudMaxShots.Value = this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].MaxShots;
+			this.nudFlags1.Value = this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Flags1;
+			this.nudStrength.Value = this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Strength;
+			this.nudUnknown2.Value = (ushort)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Unknown2;
+			this.nudUnknown3.Value = (ushort)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Unknown3;
+			this.nudUnknown4.Value = this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Unknown4;
+			this.nudFlags2.Value = this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].Flags2;
+			this.nudUnknownPtr1.Value = (ushort)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].UnknownPtr1;
+			this.nudUnknownPtr2.Value = (ushort)this.Mega.WeaponProps[this.lstWeapons.SelectedIndex].UnknownPtr2;
 			this.WeaponChanged = false;
 			this.btnApply.Enabled = false;
 		}

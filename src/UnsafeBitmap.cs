@@ -40,7 +40,7 @@ namespace MegamanGB
 
         public Bitmap Bitmap
         {
-            get { return (bitmap); }
+            get { return bitmap; }
         }
 
         // get the bitmap size
@@ -164,7 +164,7 @@ namespace MegamanGB
                             // High nibble picks the tile row and low nibble the column; SrcY >> 1
                             // turns the row times 16 into row times 8 pixels, offset 128 pixels
                             // down the source sheet. E.g. 0x25 reads from x 40, y 144.
-                            CopyTile(tSource, SrcX, (128) + (SrcY >> 1), ((ia + i) * 8), ((ja + j) * 8), -1);
+                            CopyTile(tSource, SrcX, 128 + (SrcY >> 1), (ia + i) * 8, (ja + j) * 8, -1);
                         }
                     }
                     // Each block uses four tile bytes, so stop once BlockCount blocks have been
@@ -272,7 +272,7 @@ namespace MegamanGB
                                     break;
                             }
                         }
-                        *(curpos) = this.Palette[CPix];
+                        *curpos = this.Palette[CPix];
                     }
                 }
             }
