@@ -107,20 +107,17 @@ namespace MegamanGB
 		/// </summary>
 		public string GetLocalizedString(string Key)
 		{
-			string GLSReturnValue;
 			try
 			{
 				// Resource texts store line breaks as a literal backslash-n, which becomes a real
 				// newline here.
-				GLSReturnValue = ResMgr.GetString(Key).Replace("\\n", "\n");
-				// Encode newlines as \n to avoid any potential problems.
+				return ResMgr.GetString(Key).Replace("\\n", "\n");
 			}
 			catch
 			{
-				GLSReturnValue = "(unknown string!)";
 				// If the string key is invalid...
+				return "(unknown string!)";
 			}
-			return GLSReturnValue;
 		}
 		/// <summary>
 		/// ProgVer packs the version as major in the bits from 8 up, then one nibble for minor and
@@ -900,12 +897,10 @@ namespace MegamanGB
 			if (Mega.Ready && EditMode == 0)
 			{
 				Rectangle SourceRect = GetBlockRect(BlockIDSelected);
-				Graphics SBGfx = Graphics.FromImage(picBlocks.Image);
 
 				// The frame is drawn on the paint surface, not into the image, so repeated paints
 				// do not pile up.
 				e.Graphics.DrawRectangle(Pens.Red, SourceRect.X, SourceRect.Y, SourceRect.Width - 1, SourceRect.Height - 1);
-				SBGfx.Dispose();
 
 				picSelectedBlock.Invalidate();
 			}

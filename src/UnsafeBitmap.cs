@@ -79,8 +79,7 @@ namespace MegamanGB
 
         public PixelData GetPixel(int x, int y)
         {
-            PixelData returnValue = *PixelAt(x, y);
-            return returnValue;
+            return *PixelAt(x, y);
         }
 
         public void SetPixel(int x, int y, PixelData colour)
@@ -121,8 +120,7 @@ namespace MegamanGB
 
         public void CopyTile(UnsafeBitmap FastSource, int SrcX, int SrcY, int TgtX, int TgtY, int Transparent)
         {
-            PixelData returnValue;
-            Point src = PixelSize;
+            PixelData SourcePixel;
             for (int y = 0; y < 8; y++)
             {
                 for (int x = 0; x < 8; x++)
@@ -130,12 +128,12 @@ namespace MegamanGB
                     // Pixels outside the source are skipped, leaving the target unchanged there.
                     if ((SrcX + x < FastSource.iWidth) && (SrcY + y < FastSource.iHeight))
                     {
-                        returnValue = FastSource.GetPixel(SrcX + x, SrcY + y);
+                        SourcePixel = FastSource.GetPixel(SrcX + x, SrcY + y);
                         // Transparent of -1 copies every pixel; otherwise pixels equal to that
                         // palette shade are left undrawn.
-                        if ((Transparent == -1) || (!returnValue.Equals(this.Palette[Transparent])))
+                        if ((Transparent == -1) || (!SourcePixel.Equals(this.Palette[Transparent])))
                         {
-                            this.SetPixel(TgtX + x, TgtY + y, returnValue);
+                            this.SetPixel(TgtX + x, TgtY + y, SourcePixel);
                         }
                     }
                 }
@@ -228,8 +226,6 @@ namespace MegamanGB
 
         public void DrawTile(int X, int Y, int ColorReg, Byte* TileData)
         {
-            Point src = PixelSize;
-
             // Locks and unlocks per tile, so callers must not hold this bitmap locked when calling
             // DrawTile.
             this.LockBitmap();
@@ -239,9 +235,6 @@ namespace MegamanGB
                 {
                     for (int j = 0; j <= 7; j++)
                     {
-                        TLD = 0;
-                        BLD = 0;
-
                         // Each 8-pixel row is two bytes: the first gives bit 0 and the second bit
                         // 1 of each pixel's colour index, most significant bit leftmost.
                         TLD = (Byte)(((TileData[i * 2] & (0x80 >> j)) & 0xff) >> (7 - j));
