@@ -43,22 +43,15 @@ namespace MegamanGB
 		public string ProgName = "Wily's Toolbox";
 		public int ProgVer = 81;
 
-		public MegaHandler Mega = new MegaHandler();
-		// See the MegaHandler class
-		public int ZoomFactor = 2;
-		// Used for zooming the game
+		public MegaHandler Mega = new MegaHandler(); // See the MegaHandler class
+		public int ZoomFactor = 2; // Used for zooming the game
 		public System.Drawing.Bitmap CollisionDisplay;
-		public int EditMode = 0;
-		// 0 = Map, 1 = Objects
-		public bool MarkCollision = false;
-		// Highlight collision squares?
-		public int BlockIDSelected = 0;
-		// For block editor
+		public int EditMode = 0; // 0 = Map, 1 = Objects
+		public bool MarkCollision = false; // Highlight collision squares?
+		public int BlockIDSelected = 0; // For block editor
 		public int BlockXHover = 0;
-		public int BlockYHover = 0;
-		// Ditto
-		public int ObjectNoSelected = -1;
-		// Same
+		public int BlockYHover = 0; // Ditto
+		public int ObjectNoSelected = -1; // Same
 
 		#endregion
 
@@ -520,8 +513,8 @@ namespace MegamanGB
 			{
 				if (X != 0 && Y != 0)
 				{
-					int curBlock = NewBlock / 2 * 16 * ZoomFactor;
-					picBlocks.SetScroll(0, curBlock);
+					int BlockTop = NewBlock / 2 * 16 * ZoomFactor;
+					picBlocks.SetScroll(0, BlockTop);
 				}
 				BlockIDSelected = NewBlock;
 			}
@@ -769,9 +762,9 @@ namespace MegamanGB
 
 			for (int h = 0; h < Mega.ObjectData.Count; h++)
 			{
-				int j = Mega.ObjectData[h].X * 16;
-				int k = Mega.ObjectData[h].Y * 16;
-				if (j < MW && k < MH)
+				int ObjX = Mega.ObjectData[h].X * 16;
+				int ObjY = Mega.ObjectData[h].Y * 16;
+				if (ObjX < MW && ObjY < MH)
 				{
 					if (InBackground)
 					{
@@ -781,7 +774,7 @@ namespace MegamanGB
 							TargetColor = Color.FromArgb(64, 255, 0, 0);
 						TargetPen = new Pen(TargetColor, 2);
 						// One pixel is taken off the size so the outline stays inside its block.
-						Gfx.DrawRectangle(TargetPen, j * ZoomFactor, k * ZoomFactor, 16 * ZoomFactor - 1, 16 * ZoomFactor - 1);
+						Gfx.DrawRectangle(TargetPen, ObjX * ZoomFactor, ObjY * ZoomFactor, 16 * ZoomFactor - 1, 16 * ZoomFactor - 1);
 						TargetPen.Dispose();
 					}
 					else
@@ -791,7 +784,7 @@ namespace MegamanGB
 						else // deselected
 							TargetColor = Color.FromArgb(255, 255, 0, 0);
 						TargetPen = new Pen(TargetColor, 2);
-						Gfx.DrawRectangle(TargetPen, j * ZoomFactor, k * ZoomFactor, 16 * ZoomFactor - 1, 16 * ZoomFactor - 1);
+						Gfx.DrawRectangle(TargetPen, ObjX * ZoomFactor, ObjY * ZoomFactor, 16 * ZoomFactor - 1, 16 * ZoomFactor - 1);
 						TargetPen.Dispose();
 					}
 				}
