@@ -92,6 +92,6 @@ namespace MegamanGB
         public int UnknownPtr2;
         public byte Padding1;
         public byte Padding2;
-        public MegaWeaponProperties() { ;}
+        public MegaWeaponProperties() { }
     }
 }
