@@ -449,11 +449,19 @@ namespace MegamanGB
 		{
 			return new Rectangle(BlockNo % 2 * 16 * ZoomFactor, BlockNo / 2 * 16 * ZoomFactor, 16 * ZoomFactor, 16 * ZoomFactor);
 		}
+		/// <summary>
+		/// Whether pixel (X, Y) lies on the room's map. The picture box is larger than most rooms,
+		/// and a drag reports positions outside it.
+		/// </summary>
+		private bool IsOnMap(int X, int Y)
+		{
+			return X >= 0 && Y >= 0 && X < Mega.MapWidth * (16 * ZoomFactor) && Y < Mega.MapHeight * (16 * ZoomFactor);
+		}
 		private void DoMapEdit(int X, int Y)
 		{
 			Graphics LevelGfx;
 
-			if (X >= 0 && Y >= 0 && X < Mega.MapWidth * (16 * ZoomFactor) && Y < Mega.MapHeight * (16 * ZoomFactor))
+			if (IsOnMap(X, Y))
 			{
 				int XVal = X / (16 * ZoomFactor) * 16 * ZoomFactor;
 				int YVal = Y / (16 * ZoomFactor) * 16 * ZoomFactor;
@@ -480,7 +488,7 @@ namespace MegamanGB
 			{
 				return;
 			}
-			if (X >= 0 && Y >= 0 && X < Mega.MapWidth * (16 * ZoomFactor) && Y < Mega.MapHeight * (16 * ZoomFactor))
+			if (IsOnMap(X, Y))
 			{
 				// Object positions are stored in block units, not pixels.
 				int XVal = X / (16 * ZoomFactor);
@@ -531,7 +539,7 @@ namespace MegamanGB
 		/// </summary>
 		private void UpdatePosition(int X, int Y)
 		{
-			if (X >= 0 && Y >= 0 && X < Mega.MapWidth * (16 * ZoomFactor) && Y < Mega.MapHeight * (16 * ZoomFactor))
+			if (IsOnMap(X, Y))
 			{
 				BlockXHover = X / (16 * ZoomFactor);
 				BlockYHover = Y / (16 * ZoomFactor);
@@ -612,7 +620,7 @@ namespace MegamanGB
 						DoMapEdit(e.X, e.Y);
 						EnableDisableMenuEntries();
 					}
-					else if (e.Button == MouseButtons.Right && e.X < Mega.MapWidth * (16 * ZoomFactor) && e.Y < Mega.MapHeight * (16 * ZoomFactor))
+					else if (e.Button == MouseButtons.Right && IsOnMap(e.X, e.Y))
 					{
 						DoSelectBlock(e.X, e.Y, -1);
 					}
