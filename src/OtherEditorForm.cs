@@ -223,204 +223,168 @@ namespace MegamanGB
 			this.panel1.Controls.Add(this.lblSpriteCount);
 			this.panel1.Name = "panel1";
 			resources.ApplyResources(this.nudUnknown, "nudUnknown");
-			NumericUpDown num = this.nudUnknown;
-			int[] bits = new int[]
+			this.nudUnknown.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num.Maximum = new decimal(bits);
+			});
 			this.nudUnknown.Name = "nudUnknown";
-			NumericUpDown num2 = this.nudUnknown;
-			int[] bits2 = new int[]
+			this.nudUnknown.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num2.Value = new decimal(bits2);
+			});
 			this.nudUnknown.ValueChanged += new System.EventHandler(nudUnknown_ValueChanged);
 			resources.ApplyResources(this.lblUnknown, "lblUnknown");
 			this.lblUnknown.Name = "lblUnknown";
 			resources.ApplyResources(this.nudColorCycle, "nudColorCycle");
-			NumericUpDown num3 = this.nudColorCycle;
-			int[] bits3 = new int[]
+			this.nudColorCycle.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num3.Maximum = new decimal(bits3);
+			});
 			this.nudColorCycle.Name = "nudColorCycle";
-			NumericUpDown num4 = this.nudColorCycle;
-			int[] bits4 = new int[]
+			this.nudColorCycle.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num4.Value = new decimal(bits4);
+			});
 			this.nudColorCycle.ValueChanged += new System.EventHandler(nudColorCycle_ValueChanged);
 			resources.ApplyResources(this.lblColorCycle, "lblColorCycle");
 			this.lblColorCycle.Name = "lblColorCycle";
 			resources.ApplyResources(this.nudFlags, "nudFlags");
-			NumericUpDown num5 = this.nudFlags;
-			int[] bits5 = new int[]
+			this.nudFlags.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num5.Maximum = new decimal(bits5);
+			});
 			this.nudFlags.Name = "nudFlags";
-			NumericUpDown num6 = this.nudFlags;
-			int[] bits6 = new int[]
+			this.nudFlags.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num6.Value = new decimal(bits6);
+			});
 			this.nudFlags.ValueChanged += new System.EventHandler(nudFlags_ValueChanged);
 			resources.ApplyResources(this.lblFlags, "lblFlags");
 			this.lblFlags.Name = "lblFlags";
 			resources.ApplyResources(this.nudDamageDone, "nudDamageDone");
-			NumericUpDown num7 = this.nudDamageDone;
-			int[] bits7 = new int[]
+			this.nudDamageDone.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num7.Maximum = new decimal(bits7);
+			});
 			this.nudDamageDone.Name = "nudDamageDone";
-			NumericUpDown num8 = this.nudDamageDone;
-			int[] bits8 = new int[]
+			this.nudDamageDone.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num8.Value = new decimal(bits8);
+			});
 			this.nudDamageDone.ValueChanged += new System.EventHandler(nudDamageDone_ValueChanged);
 			resources.ApplyResources(this.lblDamageDone, "lblDamageDone");
 			this.lblDamageDone.Name = "lblDamageDone";
 			resources.ApplyResources(this.nudHealth, "nudHealth");
-			NumericUpDown num9 = this.nudHealth;
-			int[] bits9 = new int[]
+			this.nudHealth.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num9.Maximum = new decimal(bits9);
+			});
 			this.nudHealth.Name = "nudHealth";
-			NumericUpDown num10 = this.nudHealth;
-			int[] bits10 = new int[]
+			this.nudHealth.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num10.Value = new decimal(bits10);
+			});
 			this.nudHealth.ValueChanged += new System.EventHandler(nudHealth_ValueChanged);
 			resources.ApplyResources(this.lblHealth, "lblHealth");
 			this.lblHealth.Name = "lblHealth";
 			resources.ApplyResources(this.nudYOffset, "nudYOffset");
-			NumericUpDown num11 = this.nudYOffset;
-			int[] bits11 = new int[]
+			this.nudYOffset.Maximum = new decimal(new int[]
 			{
 				127,
 				0,
 				0,
 				0
-			};
-			num11.Maximum = new decimal(bits11);
-			NumericUpDown num12 = this.nudYOffset;
-			int[] bits12 = new int[]
+			});
+			this.nudYOffset.Minimum = new decimal(new int[]
 			{
 				128,
 				0,
 				0,
 				-2147483648
-			};
-			num12.Minimum = new decimal(bits12);
+			});
 			this.nudYOffset.Name = "nudYOffset";
-			NumericUpDown num13 = this.nudYOffset;
-			int[] bits13 = new int[]
+			this.nudYOffset.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num13.Value = new decimal(bits13);
+			});
 			this.nudYOffset.ValueChanged += new System.EventHandler(nudYOffset_ValueChanged);
 			resources.ApplyResources(this.lblYOffset, "lblYOffset");
 			this.lblYOffset.Name = "lblYOffset";
 			resources.ApplyResources(this.nudXOffset, "nudXOffset");
-			NumericUpDown num14 = this.nudXOffset;
-			int[] bits14 = new int[]
+			this.nudXOffset.Maximum = new decimal(new int[]
 			{
 				127,
 				0,
 				0,
 				0
-			};
-			num14.Maximum = new decimal(bits14);
-			NumericUpDown num15 = this.nudXOffset;
-			int[] bits15 = new int[]
+			});
+			this.nudXOffset.Minimum = new decimal(new int[]
 			{
 				128,
 				0,
 				0,
 				-2147483648
-			};
-			num15.Minimum = new decimal(bits15);
+			});
 			this.nudXOffset.Name = "nudXOffset";
-			NumericUpDown num16 = this.nudXOffset;
-			int[] bits16 = new int[]
+			this.nudXOffset.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num16.Value = new decimal(bits16);
+			});
 			this.nudXOffset.ValueChanged += new System.EventHandler(nudXOffset_ValueChanged);
 			resources.ApplyResources(this.lblXOffset, "lblXOffset");
 			this.lblXOffset.Name = "lblXOffset";
 			resources.ApplyResources(this.nudSpriteCount, "nudSpriteCount");
-			NumericUpDown num17 = this.nudSpriteCount;
-			int[] bits17 = new int[]
+			this.nudSpriteCount.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num17.Maximum = new decimal(bits17);
+			});
 			this.nudSpriteCount.Name = "nudSpriteCount";
-			NumericUpDown num18 = this.nudSpriteCount;
-			int[] bits18 = new int[]
+			this.nudSpriteCount.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num18.Value = new decimal(bits18);
+			});
 			this.nudSpriteCount.ValueChanged += new System.EventHandler(nudSpriteCount_ValueChanged);
 			resources.ApplyResources(this.lblSpriteCount, "lblSpriteCount");
 			this.lblSpriteCount.Name = "lblSpriteCount";
@@ -456,238 +420,198 @@ namespace MegamanGB
 			this.panel2.Controls.Add(this.lblUnknown1);
 			this.panel2.Name = "panel2";
 			resources.ApplyResources(this.nudFlags2, "nudFlags2");
-			NumericUpDown num19 = this.nudFlags2;
-			int[] bits19 = new int[]
+			this.nudFlags2.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num19.Maximum = new decimal(bits19);
+			});
 			this.nudFlags2.Name = "nudFlags2";
-			NumericUpDown num20 = this.nudFlags2;
-			int[] bits20 = new int[]
+			this.nudFlags2.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num20.Value = new decimal(bits20);
+			});
 			this.nudFlags2.ValueChanged += new System.EventHandler(nudFlags2_ValueChanged);
 			resources.ApplyResources(this.lblFlags2, "lblFlags2");
 			this.lblFlags2.Name = "lblFlags2";
 			resources.ApplyResources(this.nudUnknownPtr2, "nudUnknownPtr2");
 			this.nudUnknownPtr2.Hexadecimal = true;
-			NumericUpDown num21 = this.nudUnknownPtr2;
-			int[] bits21 = new int[]
+			this.nudUnknownPtr2.Maximum = new decimal(new int[]
 			{
 				65535,
 				0,
 				0,
 				0
-			};
-			num21.Maximum = new decimal(bits21);
+			});
 			this.nudUnknownPtr2.Name = "nudUnknownPtr2";
 			this.nudUnknownPtr2.ReadOnly = true;
-			NumericUpDown num22 = this.nudUnknownPtr2;
-			int[] bits22 = new int[]
+			this.nudUnknownPtr2.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num22.Value = new decimal(bits22);
+			});
 			this.nudUnknownPtr2.ValueChanged += new System.EventHandler(nudUnknownPtr2_ValueChanged);
 			resources.ApplyResources(this.lblUnknownPtr2, "lblUnknownPtr2");
 			this.lblUnknownPtr2.Name = "lblUnknownPtr2";
 			resources.ApplyResources(this.nudUnknownPtr1, "nudUnknownPtr1");
 			this.nudUnknownPtr1.Hexadecimal = true;
-			NumericUpDown num23 = this.nudUnknownPtr1;
-			int[] bits23 = new int[]
+			this.nudUnknownPtr1.Maximum = new decimal(new int[]
 			{
 				65535,
 				0,
 				0,
 				0
-			};
-			num23.Maximum = new decimal(bits23);
+			});
 			this.nudUnknownPtr1.Name = "nudUnknownPtr1";
 			this.nudUnknownPtr1.ReadOnly = true;
-			NumericUpDown num24 = this.nudUnknownPtr1;
-			int[] bits24 = new int[]
+			this.nudUnknownPtr1.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num24.Value = new decimal(bits24);
+			});
 			this.nudUnknownPtr1.ValueChanged += new System.EventHandler(nudUnknownPtr1_ValueChanged);
 			resources.ApplyResources(this.lblUnknownPtr1, "lblUnknownPtr1");
 			this.lblUnknownPtr1.Name = "lblUnknownPtr1";
 			resources.ApplyResources(this.nudUnknown4, "nudUnknown4");
-			NumericUpDown num25 = this.nudUnknown4;
-			int[] bits25 = new int[]
+			this.nudUnknown4.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num25.Maximum = new decimal(bits25);
+			});
 			this.nudUnknown4.Name = "nudUnknown4";
-			NumericUpDown num26 = this.nudUnknown4;
-			int[] bits26 = new int[]
+			this.nudUnknown4.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num26.Value = new decimal(bits26);
+			});
 			this.nudUnknown4.ValueChanged += new System.EventHandler(nudUnknown4_ValueChanged);
 			resources.ApplyResources(this.lblUnknown4, "lblUnknown4");
 			this.lblUnknown4.Name = "lblUnknown4";
 			resources.ApplyResources(this.nudUnknown3, "nudUnknown3");
 			this.nudUnknown3.Hexadecimal = true;
-			NumericUpDown num27 = this.nudUnknown3;
-			int[] bits27 = new int[]
+			this.nudUnknown3.Maximum = new decimal(new int[]
 			{
 				65535,
 				0,
 				0,
 				0
-			};
-			num27.Maximum = new decimal(bits27);
+			});
 			this.nudUnknown3.Name = "nudUnknown3";
-			NumericUpDown num28 = this.nudUnknown3;
-			int[] bits28 = new int[]
+			this.nudUnknown3.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num28.Value = new decimal(bits28);
+			});
 			this.nudUnknown3.ValueChanged += new System.EventHandler(nudUnknown3_ValueChanged);
 			resources.ApplyResources(this.lblUnknown3, "lblUnknown3");
 			this.lblUnknown3.Name = "lblUnknown3";
 			resources.ApplyResources(this.nudUnknown2, "nudUnknown2");
 			this.nudUnknown2.Hexadecimal = true;
-			NumericUpDown num29 = this.nudUnknown2;
-			int[] bits29 = new int[]
+			this.nudUnknown2.Maximum = new decimal(new int[]
 			{
 				65535,
 				0,
 				0,
 				0
-			};
-			num29.Maximum = new decimal(bits29);
+			});
 			this.nudUnknown2.Name = "nudUnknown2";
-			NumericUpDown num30 = this.nudUnknown2;
-			int[] bits30 = new int[]
+			this.nudUnknown2.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num30.Value = new decimal(bits30);
+			});
 			this.nudUnknown2.ValueChanged += new System.EventHandler(nudUnknown2_ValueChanged);
 			resources.ApplyResources(this.lblUnknown2, "lblUnknown2");
 			this.lblUnknown2.Name = "lblUnknown2";
 			resources.ApplyResources(this.nudStrength, "nudStrength");
-			NumericUpDown num31 = this.nudStrength;
-			int[] bits31 = new int[]
+			this.nudStrength.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num31.Maximum = new decimal(bits31);
+			});
 			this.nudStrength.Name = "nudStrength";
-			NumericUpDown num32 = this.nudStrength;
-			int[] bits32 = new int[]
+			this.nudStrength.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num32.Value = new decimal(bits32);
+			});
 			this.nudStrength.ValueChanged += new System.EventHandler(nudStrength_ValueChanged);
 			resources.ApplyResources(this.lblStrength, "lblStrength");
 			this.lblStrength.Name = "lblStrength";
 			resources.ApplyResources(this.nudFlags1, "nudFlags1");
-			NumericUpDown num33 = this.nudFlags1;
-			int[] bits33 = new int[]
+			this.nudFlags1.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num33.Maximum = new decimal(bits33);
+			});
 			this.nudFlags1.Name = "nudFlags1";
-			NumericUpDown num34 = this.nudFlags1;
-			int[] bits34 = new int[]
+			this.nudFlags1.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num34.Value = new decimal(bits34);
+			});
 			this.nudFlags1.ValueChanged += new System.EventHandler(nudFlags1_ValueChanged);
 			resources.ApplyResources(this.lblFlags1, "lblFlags1");
 			this.lblFlags1.Name = "lblFlags1";
 			resources.ApplyResources(this.nudMaxShots, "nudMaxShots");
-			NumericUpDown num35 = this.nudMaxShots;
-			int[] bits35 = new int[]
+			this.nudMaxShots.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num35.Maximum = new decimal(bits35);
+			});
 			this.nudMaxShots.Name = "nudMaxShots";
-			NumericUpDown num36 = this.nudMaxShots;
-			int[] bits36 = new int[]
+			this.nudMaxShots.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num36.Value = new decimal(bits36);
+			});
 			this.nudMaxShots.ValueChanged += new System.EventHandler(nudMaxShots_ValueChanged);
 			resources.ApplyResources(this.lblMaxShots, "lblMaxShots");
 			this.lblMaxShots.Name = "lblMaxShots";
 			resources.ApplyResources(this.nudUnknown1, "nudUnknown1");
-			NumericUpDown num37 = this.nudUnknown1;
-			int[] bits37 = new int[]
+			this.nudUnknown1.Maximum = new decimal(new int[]
 			{
 				255,
 				0,
 				0,
 				0
-			};
-			num37.Maximum = new decimal(bits37);
+			});
 			this.nudUnknown1.Name = "nudUnknown1";
-			NumericUpDown num38 = this.nudUnknown1;
-			int[] bits38 = new int[]
+			this.nudUnknown1.Value = new decimal(new int[]
 			{
 				1,
 				0,
 				0,
 				0
-			};
-			num38.Value = new decimal(bits38);
+			});
 			this.nudUnknown1.ValueChanged += new System.EventHandler(nudUnknown1_ValueChanged);
 			resources.ApplyResources(this.lblUnknown1, "lblUnknown1");
 			this.lblUnknown1.Name = "lblUnknown1";
