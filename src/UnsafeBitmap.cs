@@ -7,7 +7,7 @@ namespace MegamanGB
     // assumes that pixel format is 24 bits per pixel
     public unsafe class UnsafeBitmap
     {
-        private int width;
+        private int stride;
         private BitmapData bitmapData = null;
         private Byte* pBase = null;
         /// <summary>
@@ -65,10 +65,10 @@ namespace MegamanGB
             // this is rounded up to be a multiple of 4
             // bytes, since a bitmap row is a multiple of 4 bytes
             // (32-bit aligned).
-            width = (int)boundsF.Width * sizeof(PixelData);
+            stride = (int)boundsF.Width * sizeof(PixelData);
             // Pads the row length up to a multiple of 4, e.g. 10 pixels give 30 bytes, rounded to
             // 32, matching the locked 24bpp scan line stride.
-            if (width % 4 != 0) width = 4 * (width / 4 + 1);
+            if (stride % 4 != 0) stride = 4 * (stride / 4 + 1);
 
             // Locks as 24bpp regardless of the source format, so PixelData reads line up with the
             // three-byte layout.
@@ -100,7 +100,7 @@ namespace MegamanGB
             // Byte address is row start (y times padded stride) plus x times 3, since PixelData is
             // three bytes. Only valid between LockBitmap and UnlockBitmap; no bounds check is
             // made.
-            return (PixelData*)(pBase + y * width + x * sizeof(PixelData));
+            return (PixelData*)(pBase + y * stride + x * sizeof(PixelData));
         }
         public void AssembleVRAMImage(Byte[] RawData, int ColorReg)
         {
